@@ -24,7 +24,10 @@ public class StartTests : Scene {
 		Assert.True(PlayerPrefs.HasKey("HighScore0") && PlayerPrefs.HasKey("HighScore1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScore0") + PlayerPrefs.GetInt("HighScore1"));
 		Assert.True(Controller.musicObj.GetComponent<AudioSource>().isPlaying);
-		for (int load = 2; load <= 5; load++) Run("press options", "press restart");
+		for (int load = 2; load <= 5; load++) {
+			Assert.Equal(1, Said.Split('\n').Count(l => l == "interstitial asked for at MainGame"));
+			Run("press options", "press restart");
+		}
 		Assert.Equal(2, Said.Split('\n').Count(l => l == "interstitial asked for at MainGame"));
 
 		Run("press options", "press music", "press restart");
