@@ -66,15 +66,15 @@ public class TrackerScript : MonoBehaviour {
 		// A purchase only happens while the tracker is off and bp covers cost; otherwise nothing
 		// changes.
 		if (!ControllerScript.tracker && ControllerScript.bp >= cost) {
-			audioObj.GetComponent<AudioSource> ().Play ();
+			if (ControllerScript.sound) {
+				audioObj.GetComponent<AudioSource> ().Play ();
+			}
 			ControllerScript.tracker = true;
 			ControllerScript.bp -= cost;
 			// Set before the popup is triggered so it can show e.g. "-25" for the default cost.
 			SpawnBPSubScript.curText = "-" + cost;
 			//BP subtract
-			if (ControllerScript.sound) {
-				BPSub.GetComponent<SpawnBPSubScript> ().Pressed ();
-			}
+			BPSub.GetComponent<SpawnBPSubScript> ().Pressed ();
 			trackCheck = true;
 		}
 	}
