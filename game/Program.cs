@@ -60,18 +60,17 @@ public static class Program {
 
 	static string Show (float value) => value.ToString("0.##", CultureInfo.InvariantCulture);
 
-	static bool IsShown (GameObject canvas) => canvas.GetComponent<CanvasScaler>()?.scaleFactor == 1;
+	static IEnumerable<GameObject> ShownCanvases () =>
+		Engine.scene.Where(o => o.GetComponent<Canvas>() != null && o.GetComponent<CanvasScaler>().scaleFactor == 1);
 
 	static IEnumerable<GameObject> OnCanvas (GameObject canvas) =>
 		Engine.scene.Where(o => o.transform.parent == canvas.transform && o.transform.localScale.x > 0);
 
-	static IEnumerable<GameObject> Shown () =>
-		Engine.scene.Where(o => o.GetComponent<Canvas>() != null && IsShown(o)).SelectMany(OnCanvas);
+	static IEnumerable<GameObject> Shown () => ShownCanvases().SelectMany(OnCanvas);
 
 	// A line for each shown canvas; in MainGame a line for the world too.
 	public static string Status () {
-		var lines = Engine.scene.Where(o => o.GetComponent<Canvas>() != null && IsShown(o))
-			.Select(c => c.name + ": " + string.Join(" | ", OnCanvas(c).Select(Describe).Where(s => s != null))).ToList();
+		var lines = ShownCanvases().Select(c => c.name + ": " + string.Join(" | ", OnCanvas(c).Select(Describe).Where(s => s != null))).ToList();
 		var player = Engine.scene.FirstOrDefault(o => o.name == "player");
 		if (player != null) {
 			var laser = Engine.scene.First(o => o.name == "tracker").GetComponent<LineRenderer>().GetPosition(1);
