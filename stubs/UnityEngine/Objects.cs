@@ -91,11 +91,14 @@ public class Behaviour : Component {
 }
 
 public class MonoBehaviour : Behaviour {
+	static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 	internal bool started;
 
-	// Message methods are found by name, private ones too.
+	// Message methods are found by name, private ones too, once for each type.
 	internal void Send (string message, params object[] args) {
-		var method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		var key = (GetType(), message);
+		if (!messages.TryGetValue(key, out var method))
+			messages[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
 	}
 }
