@@ -77,11 +77,12 @@ public static class Engine {
 			if (body != null) obj.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * step;
 		}
 		var colliders = scene.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
+		var moving = colliders.Select(c => c.GetComponent<Rigidbody2D>() != null).ToList();
 		var now = new HashSet<(Collider2D, Collider2D)>();
 		for (int i = 0; i < colliders.Count; i++) {
 			for (int j = i + 1; j < colliders.Count; j++) {
 				Collider2D a = colliders[i], b = colliders[j];
-				if (a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null) continue;
+				if (!moving[i] && !moving[j]) continue;
 				float reach = a.radius * Math.Abs(a.transform.localScale.x) + b.radius * Math.Abs(b.transform.localScale.x);
 				if (Vector3.Distance(Centre(a), Centre(b)) >= reach) continue;
 				now.Add((a, b));
