@@ -56,6 +56,7 @@ public class BubbleScript : MonoBehaviour {
 			}
 
 			increase = true;
+			decrease = false;
 			// Overwrites any shrink in progress; a nonzero seed is needed for the multiplicative
 			// growth to work.
 			transform.localScale = new Vector3(0.01f,0.01f,0.01f);		// start bubble

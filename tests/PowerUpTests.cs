@@ -24,6 +24,11 @@ public class PowerUpTests : Scene {
 		Run("wait 1");
 		Assert.Equal(2, body.velocity.x, 3);
 		Assert.Contains("bubble 0,", Run("wait 0.5"));
+
+		// Bought again while the last bubble is still shrinking, the new one grows all the same.
+		Run("press options", "press restart", "press start0", "press video", "press bubble", "wait 2.1", "press video");
+		Assert.StartsWith("ui0: BP: 0", Run("press bubble", "wait 0.7"));
+		Assert.True(Named("bubble").transform.localScale.x >= 3);
 	}
 
 	[Fact]
