@@ -7,7 +7,7 @@ public class BPScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		text = (Text) GetComponent<Text>();
+		text = GetComponent<Text>();
 	}
 	
 	// Update is called once per frame

@@ -12,7 +12,7 @@ public class BPSubScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		txt = (Text)GetComponent<Text> ();
+		txt = GetComponent<Text> ();
 		// The text comes from a static set just before spawning, so the caller must set curText
 		// before calling Pressed.
 		txt.text = SpawnBPSubScript.curText;		// whats currently inside curText
