@@ -14,7 +14,6 @@ public class BPScript : MonoBehaviour {
 	void Update () {
 		// Reads the static every frame, so any change to ControllerScript.bp shows up on the next
 		// frame without a callback.
-		string message = ControllerScript.bp.ToString ();
-		text.text = "BP: " + message;
+		text.text = "BP: " + ControllerScript.bp.ToString ();
 	}
 }

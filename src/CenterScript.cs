@@ -16,8 +16,7 @@ public class CenterScript : MonoBehaviour {
 
 			// incrementings
 			ControllerScript.bp++;		// more energy
-			GameObject clone;			// particle effect
-			clone = Instantiate (collect, other.transform.position, Quaternion.identity) as GameObject;
+			Instantiate (collect, other.transform.position, Quaternion.identity);	// particle effect
 			ControllerScript.enemies.Remove(other.gameObject);
 			TrackerScript.trackCheck = true;
 
@@ -34,14 +33,12 @@ public class CenterScript : MonoBehaviour {
 				}
 				else if (ControllerScript.sound){
 					// Random pitch between 2 and 3 keeps repeated pickups from sounding identical.
-					float rand = UnityEngine.Random.Range (2.0f, 3.0f);			// vary sound for more fun
-					GetComponent<AudioSource>().pitch = rand;
+					GetComponent<AudioSource>().pitch = UnityEngine.Random.Range (2.0f, 3.0f);	// vary sound for more fun
 					GetComponent<AudioSource>().Play ();						// normal sound effect
 				}
 			}
 			else if (ControllerScript.sound){
-				float rand = UnityEngine.Random.Range (2.0f, 3.0f);
-				GetComponent<AudioSource>().pitch = rand;
+				GetComponent<AudioSource>().pitch = UnityEngine.Random.Range (2.0f, 3.0f);
 				GetComponent<AudioSource>().Play ();
 			}
 

@@ -18,11 +18,9 @@ public class HighScoreScript : MonoBehaviour {
 		// stuff to check to avoid annoying warnings on console
 		if (script.highscoreCan || script.gameOverCan) {
 			if (mode == 0) {
-				string message = PlayerPrefs.GetInt ("HighScore0").ToString ();
-				txt.text = message;
+				txt.text = PlayerPrefs.GetInt ("HighScore0").ToString ();
 			} else if (mode == 1) {
-				string message = PlayerPrefs.GetInt ("HighScore1").ToString ();
-				txt.text = message;
+				txt.text = PlayerPrefs.GetInt ("HighScore1").ToString ();
 			} else {
 				int big;
 				if (PlayerPrefs.GetInt ("HighScore0") - PlayerPrefs.GetInt ("HighScore1") != 0) {

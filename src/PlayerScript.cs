@@ -34,8 +34,7 @@ public class PlayerScript : MonoBehaviour {
 			Vector3 loc = other.gameObject.transform.position;		// particle effect so the player can see his mistake when he loses
 			// Negative z places the effect nearer the camera than the playfield.
 			loc.z = -2;												// z coord to make sure particles appear in front
-			GameObject clone;
-			clone = Instantiate (exp, loc, Quaternion.identity) as GameObject;
+			Instantiate (exp, loc, Quaternion.identity);
 			Destroy (other.gameObject);
 			// Spawning stops before GameOver runs, so the score is no longer counted.
 			ControllerScript.gamePlay = false;

@@ -9,11 +9,8 @@ public class ScoreScript : MonoBehaviour {
 	}
 	
 	void Update () {
-		float num = ControllerScript.score;
 		// Rounded the same way as the saved best, so the shown time matches the score that is
 		// saved.
-		num = Mathf.Round (num);
-		string message = num.ToString ();
-		txt.text = "Time: " + message;
+		txt.text = "Time: " + Mathf.Round (ControllerScript.score).ToString ();
 	}
 }
